@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Has no behaviour, because the Start callback is empty.
+/// Asks for an interstitial ad when the scene starts.
 /// </summary>
 public class A_StartInterstitial : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		UM_AdManager.StartInterstitialAd();
 	}
 	
 

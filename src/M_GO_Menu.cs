@@ -102,7 +102,7 @@ public class M_GO_Menu : MonoBehaviour
 	
 	public void GOScoreSubmit ()
     {
-
+		UM_GameServiceManager.Instance.SubmitScore("leaderboard_Tabela", LevelScore);
 	}
 	
 	public void Replay ()

@@ -141,21 +141,38 @@ public class M_GlobalMenuActions : MonoBehaviour
         Debug.Log("cikis");
     }
 
+    /// <summary>
+    /// Flips "SFX" between 0, sound on, and 1, sound off.
+    /// </summary>
+    public void SoundOnOff()
+    {
+        if (PlayerPrefs.GetInt("SFX") == 0)
+        {
+            PlayerPrefs.SetInt("SFX", 1);
+        }
+        else
+        {
+            PlayerPrefs.SetInt("SFX", 0);
+        }
+    }
+
     public void GameServiceConnect()
     {
     }
 
     /// <summary>
-    /// Both post methods only read the stored high score, and nothing is sent.
+    /// Both post methods submit the stored high score to the leaderboard.
     /// </summary>
     public void PostScore()
     {
         HighScore = PlayerPrefs.GetInt("HighScore");
+        UM_GameServiceManager.Instance.SubmitScore("leaderboard_Tabela", HighScore);
     }
 
     public void PostHighScore()
     {
         HighScore = PlayerPrefs.GetInt("HighScore");
+        UM_GameServiceManager.Instance.SubmitScore("leaderboard_Tabela", HighScore);
     }
 
     public void ShowScoreBoard()

@@ -8,8 +8,7 @@ using UnityEngine.UI;
 public class M_Language : MonoBehaviour {
 
 	/// <summary>
-	/// Never read back from PlayerPrefs here, so it starts at 0 each time this component loads and
-	/// the first ChangeLang call always stores 1.
+	/// Read back from PlayerPrefs in Start, so ChangeLang moves on from the saved language.
 	/// </summary>
 	private int LangInt;
 	/// <summary>
@@ -162,6 +161,7 @@ public class M_Language : MonoBehaviour {
 
 		// Language strings are loaded before SetLang so the first pass already shows the chosen
 		// language.
+		LangInt = PlayerPrefs.GetInt("LangInt");
 		LevelInfo.LngSetLanguage();
 		SetLang ();
 	}

@@ -261,7 +261,7 @@ public class N_PlayerControl : MonoBehaviour {
 
     public void EnergyMinus(int x) {
         // Energy is clamped at 0 and mirrored into the shared level state.
-        Energy -= x;
+        Energy = LevelInfo.PlayerEnergy - x;
         if (Energy < 0) { Energy = 0; }
         if (Energy == 0) {
             
