@@ -17,6 +17,8 @@ public static class Program
     public static void Main()
     {
         Scenes.Register();
+        // A fixed seed, so that a run of the same commands plays the same traffic.
+        UnityEngine.Random.InitState(1);
         Host.Load("Menu");
         Host.Frame();
         Show();

@@ -142,8 +142,6 @@ public static class Scenes
         var hand = Obj("Hand", rigged, 0.8f, 1.5f, 1);
         var sahin = CarModel(player);
         sahin.AddComponent<N_SahinAnimation>().transformSpeed = 0.2f;
-        Obj("FrontWheels", sahin, 0, -0.5f, 1.3f).AddComponent<N_Rotate>();
-        Obj("BackWheels", sahin, 0, -0.5f, -1.3f).AddComponent<N_Rotate>();
         var morph = TransformModel(player);
         var control = player.AddComponent<N_PlayerControl>();
         control.GasMomentum = 0.5f;
@@ -354,6 +352,7 @@ public static class Scenes
         var pickUp = Host.Prefab(Obj(name));
         pickUp.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1.5f, 1.5f);
         pickUp.AddComponent<N_PickUp>().isHealth = health;
+        pickUp.AddComponent<N_Rotate>();
         return pickUp;
     }
 }

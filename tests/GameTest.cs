@@ -60,6 +60,16 @@ public abstract class GameTest : IDisposable
         Host.SetAxis("Horizontal", 0);
     }
 
+    /// <summary>Steers left with gas until the player has left the road and the run is over.</summary>
+    protected static void DriveOffTheRoad()
+    {
+        Host.SetAxis("Horizontal", -1);
+        Host.SetInput("Gas", true);
+        for (int i = 0; i < 500 && !GM.isGameOver; i++) Host.Frame();
+        Host.SetInput("Gas", false);
+        Host.SetAxis("Horizontal", 0);
+    }
+
     protected static T Find<T>() => Host.Find<T>();
     protected static GameObject Named(string name) => Host.Objects().First(g => g.name == name);
     protected static string Text(string name) => Named(name).GetComponent<Text>().text;
