@@ -333,7 +333,7 @@ public static class Scenes
         robot.AddComponent<EnemyRobot>();
         var shooter = robot.AddComponent<screen>();
         shooter.ShootProjectile = bullet;
-        shooter.ShootPositionObject = Obj("Gun", robot, 0, 0, -3);
+        shooter.ShootPositionObject = Obj("Gun", robot, 0, 1.5f, -3);
         return robot;
     }
 
