@@ -67,6 +67,11 @@ public class JobTests : GameTest
         Host.Frames(300);
         Assert.Contains(Robots, r => !r.parked);
         Assert.All(Cars, c => Assert.True(c.parked));
+
+        DriveOffTheRoad();
+        Host.Frames(100);
+        Click("M_GO_Menu", "Replay");
+        Assert.Equal("Level", Host.Scene);
     }
 
     [Fact]
@@ -225,7 +230,9 @@ public class JobTests : GameTest
         Load("Menu");
         var camera = Named("Camera").transform;
         var showcase = Find<TransformControllerMenu>();
-        Assert.Contains("[sound] Music", Printed());
+        var start = Printed();
+        Assert.Contains("[sound] Music", start);
+        Assert.Contains("[ad] interstitial", start);
 
         Host.Frames(199);
         Assert.Equal(-0.4f, camera.position.x, 3);

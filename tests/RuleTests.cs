@@ -76,7 +76,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Spawners_send_cars_first_then_robots_unless_the_game_type_is_cars()
+    public void Spawners_send_cars_first_then_robots_unless_the_game_type_is_cars_which_run_the_wrong_way_in_lanes_3_and_4_of_two_way_traffic()
     {
         Load("Level");
         Host.Frames(200);
@@ -86,9 +86,13 @@ public class RuleTests : GameTest
         Assert.Contains(Robots, r => !r.parked);
 
         LevelInfo.CarRobotType = 1;
+        LevelInfo.WayDirection = 2;
         Load("Level");
         Host.Frames(600);
         Assert.All(Robots, r => Assert.True(r.parked));
+        var driving = Cars.Where(c => !c.parked).ToList();
+        Assert.Contains(driving, c => c.Lane > 2);
+        Assert.All(driving, c => Assert.Equal(c.Lane > 2, c.WrongWay && c.CarSpeed < 0));
     }
 
     [Fact]
