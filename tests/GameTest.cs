@@ -70,6 +70,15 @@ public abstract class GameTest : IDisposable
         Host.SetAxis("Horizontal", 0);
     }
 
+    /// <summary>Lets the spawners drop the named pickup, then drives the player into it.</summary>
+    protected static void DriveInto(string pickup)
+    {
+        Host.Frames(30);
+        var drop = Named(pickup).transform.position;
+        Place(Player, drop.x, 2.11f, drop.z - 10);
+        Hold(60, "Gas");
+    }
+
     protected static T Find<T>() => Host.Find<T>();
     protected static GameObject Named(string name) => Host.Objects().First(g => g.name == name);
     protected static string Text(string name) => Named(name).GetComponent<Text>().text;

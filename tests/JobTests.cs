@@ -144,11 +144,8 @@ public class JobTests : GameTest
     {
         Load("Level");
         LevelInfo.HealthSpawnTime = 1000;
-        Host.Frames(30);
-        var pickup = Named("HealthObject");
         LevelInfo.PlayerHealth = 40;
-        Place(Player, pickup.transform.position.x, 2.11f, pickup.transform.position.z - 10);
-        Hold(60, "Gas");
+        DriveInto("HealthObject");
 
         Assert.Equal("100", Text("HealthText"));
         Assert.True(Shown("HealthUpText"));

@@ -191,11 +191,8 @@ public class RuleTests : GameTest
     {
         Load("Level");
         LevelInfo.EnergySpawnTime = 1000;
-        Host.Frames(30);
-        var pickup = Named("EnergyObject");
         LevelInfo.PlayerEnergy = 10;
-        Place(Player, pickup.transform.position.x, 2.11f, pickup.transform.position.z - 10);
-        Hold(60, "Gas");
+        DriveInto("EnergyObject");
 
         Assert.Equal("100", Text("EnergyText"));
         Assert.True(Shown("EnergyUpText") && !Shown("HealthUpText"));
