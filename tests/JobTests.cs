@@ -246,10 +246,12 @@ public class JobTests : GameTest
         Click("clicksound", "GetClickSound");
         Click("IOS_Menu", "Paylas");
         Click("IOS_Menu", "DigerOyunlar");
+        Click("IOS_Menu", "Oyver");
         var printed = Printed();
         Assert.Contains("[sound] Click", printed);
         Assert.Contains("[url] https://play.google.com/store/apps/details?id=com.examplestudio.AutoBot", printed);
         Assert.Contains("[url] https://play.google.com/store/apps/developer?id=Example+Studio", printed);
+        Assert.Contains("[url] market://details?id=com.examplestudio.AutoBot", printed);
     }
 
     [Fact]
