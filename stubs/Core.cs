@@ -29,8 +29,6 @@ namespace UnityEngine
         {
             if (obj is GameObject go) Host.MarkDestroyed(go);
         }
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
@@ -79,7 +77,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
@@ -128,11 +125,7 @@ namespace UnityEngine
             set => local = parentT == null ? value : value - parentT.position;
         }
 
-        public Transform parent
-        {
-            get => parentT;
-            set => SetParent(value);
-        }
+        public Transform parent => parentT;
 
         public void SetParent(Transform newParent)
         {

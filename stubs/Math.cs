@@ -22,8 +22,6 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return a + (b - a) * t;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion
