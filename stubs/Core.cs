@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
 // Behaviour, MonoBehaviour, Transform): only the members the game's scripts call, plus what the
 // host part (Host.cs) needs to build scenes in code. Not the engine.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
