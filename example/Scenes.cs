@@ -32,9 +32,7 @@ public static class Scenes
         var call = target?.GetType().GetMethod(method);
         if (call == null) return false;
         call.Invoke(target, call.GetParameters().Length == 0 ? null : new object[] { argument });
-        var scene = Host.Scene;
-        Host.Frame();
-        if (Host.Scene != scene) Host.Frame();
+        if (Host.Frame()) Host.Frame();
         return true;
     }
 

@@ -177,5 +177,6 @@ public class M_GlobalMenuActions : MonoBehaviour
 
     public void ShowScoreBoard()
     {
+        UM_GameServiceManager.Instance.ShowLeaderBoardUI("leaderboard_Tabela");
     }
 }

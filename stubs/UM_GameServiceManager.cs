@@ -1,5 +1,5 @@
 // Stand-in for the mobile services plug-in's leaderboard service: no service is reached; it keeps
-// each board's best score and prints it.
+// each board's best score, prints it on submit and when the board is shown.
 using System;
 using System.Collections.Generic;
 
@@ -14,5 +14,12 @@ public class UM_GameServiceManager
     {
         if (!best.TryGetValue(leaderboardId, out var kept) || score > kept) best[leaderboardId] = score;
         Console.WriteLine($"[leaderboard] {leaderboardId}: {score} submitted, best {best[leaderboardId]}");
+    }
+
+    public void ShowLeaderBoardUI(string leaderboardId)
+    {
+        Console.WriteLine(best.TryGetValue(leaderboardId, out var kept)
+            ? $"[leaderboard] {leaderboardId} shown: best {kept}"
+            : $"[leaderboard] {leaderboardId} shown: no score yet");
     }
 }

@@ -172,7 +172,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Pause_stops_the_game_and_resume_goes_on()
+    public void Pause_stops_the_game_resume_goes_on_and_replay_starts_afresh()
     {
         Load("Level");
         Assert.True(Shown("Splash"));
@@ -189,6 +189,11 @@ public class JobTests : GameTest
         Assert.True(Shown("Control") && !Shown("Pause"));
         Hold(20, "Gas");
         Assert.True(Player.transform.position.z > z);
+
+        Click("M_PauseMenu", "PauseButton");
+        Click("M_PauseMenu", "Replay");
+        Assert.True(Text("HizText") == "40" && Text("ScoreText") == "0" && Text("HealthText") == "100");
+        Assert.True(Shown("Control") && !Shown("Pause"));
     }
 
     [Fact]

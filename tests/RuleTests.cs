@@ -252,11 +252,13 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Post_score_in_the_menu_submits_the_stored_high_score()
+    public void Post_score_in_the_menu_submits_the_stored_high_score_and_show_scores_shows_the_best()
     {
-        PlayerPrefs.SetInt("HighScore", 321);
+        PlayerPrefs.SetInt("HighScore", 1000000);
         Load("Menu");
         Click("M_GlobalMenuActions", "PostScore");
-        Assert.Contains("[leaderboard] leaderboard_Tabela: 321 submitted", Printed());
+        Assert.Contains("[leaderboard] leaderboard_Tabela: 1000000 submitted", Printed());
+        Click("M_GlobalMenuActions", "ShowScoreBoard");
+        Assert.Contains("[leaderboard] leaderboard_Tabela shown: best 1000000", Printed());
     }
 }
