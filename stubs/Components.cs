@@ -52,11 +52,10 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-        readonly Dictionary<string, Vector3> vectors = new Dictionary<string, Vector3>();
 
         public void SetTexture(string name, Texture value) => textures[name] = value;
         public Texture GetTexture(string name) => textures.TryGetValue(name, out var t) ? t : null;
-        public void SetVector(string name, Vector3 value) => vectors[name] = value;
+        public void SetVector(string name, Vector3 value) { }
     }
 
     public class Renderer : Component
@@ -77,11 +76,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
         public float speed = 1;
 
-        public void SetBool(string name, bool value) => bools[name] = value;
+        public void SetBool(string name, bool value) { }
     }
 
     public class Light : Behaviour

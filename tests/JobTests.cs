@@ -112,7 +112,7 @@ public class JobTests : GameTest
 
         Hold(5, "Jump");
         float top = 0;
-        for (int i = 0; i < 150; i++, Host.Frame()) top = Mathf.Lerp(top, Player.transform.position.y, top < Player.transform.position.y ? 1 : 0);
+        for (int i = 0; i < 150; i++, Host.Frame()) top = System.Math.Max(top, Player.transform.position.y);
         Assert.True(top > 5);
         Assert.True(Player.GetComponent<N_PlayerControl>().isGround);
         Assert.Equal(2.11f, Player.transform.position.y, 1);
