@@ -21,8 +21,8 @@ public class FPSDisplay : MonoBehaviour
 
 		Rect rect = new Rect(0, 0, w, h * 2 / 100);
 		style.alignment = TextAnchor.UpperLeft;
-		// Font scales with the screen, so 1080 px high gives size 108.
-		style.fontSize = h * 10 / 100;
+		// Font scales with the screen to the label's height, so 1080 px high gives size 21.
+		style.fontSize = h * 2 / 100;
 		style.normal.textColor = new Color (0.0f, 0.0f, 0.5f, 1.0f);
 		float msec = deltaTime * 1000.0f;
 		float fps = 1.0f / deltaTime;

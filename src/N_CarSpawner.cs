@@ -195,7 +195,7 @@ public class N_CarSpawner : MonoBehaviour {
 		RobotSpawn = false;
 		CarSpawn = false;
 		
-		if(LevelInfo.Level == 2){
+		if(LevelInfo.Level == 1){
 			
 			if(SpawnTypeCount >0 &  SpawnTypeCount < 15)
 			{

@@ -165,6 +165,7 @@ public class N_PlayerControl : MonoBehaviour {
         if (GM.isGameOver) {
             // After game over the player slows by 5% per step toward 0.
             PlayerSpeed = Mathf.Lerp(PlayerSpeed, 0, 0.05f);
+            GM.PlayerSpeed = PlayerSpeed;
         } else {
             if (isGround) {
                 //hareket

@@ -12,7 +12,7 @@ public class N_ShadowRotater : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Lays the shadow flat; rotation.y is a quaternion component, not an angle in degrees.
-        transform.rotation = Quaternion.Euler(90, PlayerParent.transform.rotation.y, transform.rotation.z);        //Neden Y, çünkü droronunla Shadowlar yer değiştirdi
+        // Lays the shadow flat and turns it with the player's heading in degrees.
+        transform.rotation = Quaternion.Euler(90, PlayerParent.transform.eulerAngles.y, transform.rotation.z);        //Neden Y, çünkü droronunla Shadowlar yer değiştirdi
     }
 }

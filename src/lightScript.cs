@@ -19,9 +19,9 @@ public class lightScript : MonoBehaviour {
 	void Update () {
 		if (Impact) 
 		{
-			// At 60 fps each frame removes 49 × 0.0001 × 60 ≈ 0.29, so the light is gone in about
-			// 24 frames.
-			gameObject.GetComponent<Light> ().intensity -= 1 / Time.deltaTime * Sqr * 0.0001f;
+			// Removes 49 × 0.36 ≈ 17.6 a second at any frame rate, so the light is gone in about
+			// 0.4 s (24 frames at 60 fps); a paused frame removes nothing.
+			gameObject.GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.36f;
 
 			if (gameObject.GetComponent<Light>().intensity <= 0) 
 			{

@@ -19,9 +19,9 @@ public class lightScriptLong : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Impact) {
-			// At 60 fps each frame removes 25 × 0.00005 × 60 = 0.075, so the light is gone in
-			// about 67 frames.
-			gameObject.GetComponent<Light> ().intensity -= 1 / Time.deltaTime * Sqr * 0.00005f;
+			// Removes 25 × 0.18 = 4.5 a second at any frame rate, so the light is gone in about
+			// 1.1 s (67 frames at 60 fps); a paused frame removes nothing.
+			gameObject.GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.18f;
 
 			if (gameObject.GetComponent<Light>().intensity <= 0) 
 			{

@@ -124,6 +124,20 @@ namespace UnityEngine
             set => local = parentT == null ? value : value - parentT.position;
         }
 
+        /// <summary>The angles, each 0 to 360, that Quaternion.Euler turns into this rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                var q = rotation;
+                static float Degrees(float radians) => (radians * 180 / System.MathF.PI + 360) % 360;
+                return new Vector3(
+                    Degrees(System.MathF.Asin(System.Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+                    Degrees(System.MathF.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+                    Degrees(System.MathF.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+            }
+        }
+
         public Transform parent => parentT;
 
         public void SetParent(Transform newParent)

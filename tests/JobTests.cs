@@ -281,5 +281,11 @@ public class JobTests : GameTest
         Host.Frames(5);
         Assert.NotEqual(0, kunai.rotation.z);
         Assert.True(kunai.position.z > Player.transform.position.z + 10);
+
+        var shots = Host.Objects().Where(g => g.tag == "bullet").ToList();
+        Assert.Contains(shots, g => g.name == "EnemyBullet");
+        Click("M_PauseMenu", "PauseButton");
+        Host.Frames(100);
+        Assert.All(shots, shot => Assert.Contains(shot, Host.Objects()));
     }
 }
